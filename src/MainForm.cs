@@ -4,12 +4,12 @@ using System.Text;
 using System.Windows.Forms;
 
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using System.Drawing.Printing;
 using System.Drawing;
 
 using Delphi.Models.Stats;
 using Delphi.Models.Collections;
-using Delphi.Models.ProgressTracking;
 using Delphi.Models.Campuses;
 using StatProgram.Controls;
 
@@ -435,6 +435,102 @@ namespace StatProgram {
 			}
 		}
 
+		/// <summary>
+		/// Draws the stat's value for each interval from sgStartDP to sgFinishDP, for the selected
+		/// campus or the whole network, with its targets, labels and falls in red as chosen.
+		/// </summary>
+		private void GraphSingleGraph(NewStatDefinition stat) {
+			GraphPane pane = sgZedGraph.GraphPane;
+			pane.CurveList.Clear();
+			pane.GraphObjList.Clear();
+			pane.Title.Text = stat.StatName;
+			pane.XAxis.Type = AxisType.Date;
+			pane.XAxis.Title.Text = "Week Ending";
+			pane.YAxis.Title.Text = "Value";
+
+			Delphi.Models.Types.TypeTimePeriod interval = (Delphi.Models.Types.TypeTimePeriod)sgIntervalDDL.SelectedItem ?? Delphi.Models.Types.TypeTimePeriod.Weekly;
+			List<Campus> campuses = GraphCampuses(sgNetworkCB.Checked, CurrentUser.SelectedCampus);
+			PointPairList points = StatPoints(stat, campuses, sgStartDP.Value, sgFinishDP.Value, interval, false, DateTime.MinValue);
+			LineItem line = pane.AddCurve(stat.StatName, points, Color.Black, SymbolType.Circle);
+
+			if (sgDownRedCB.Checked) {
+				// A fall is drawn over in red; a level week counts as a fall unless the stat counts it as up.
+				for (int i = 1; i < points.Count; i++) {
+					bool down = stat.LevelStatCountsAsUp ? points[i].Y < points[i - 1].Y : points[i].Y <= points[i - 1].Y;
+					if (down) {
+						LineItem fall = pane.AddCurve(string.Empty, new double[] { points[i - 1].X, points[i].X },
+							new double[] { points[i - 1].Y, points[i].Y }, Color.Red, SymbolType.None);
+						fall.Label.IsVisible = false;
+					}
+				}
+			}
+			if (sgTargetCB.Checked) {
+				LineItem targets = pane.AddCurve("Target", StatPoints(stat, campuses, sgStartDP.Value, sgFinishDP.Value, interval, true, DateTime.MinValue),
+					Color.Blue, SymbolType.Diamond);
+				targets.Line.Style = System.Drawing.Drawing2D.DashStyle.Dash;
+			}
+
+			pane.YAxis.Scale.MinAuto = sgScaleBotTB.IsEmpty;
+			if (!sgScaleBotTB.IsEmpty) pane.YAxis.Scale.Min = (double)sgScaleBotTB.DecimalValue;
+			pane.YAxis.Scale.MaxAuto = sgScaleTopTB.IsEmpty;
+			if (!sgScaleTopTB.IsEmpty) pane.YAxis.Scale.Max = (double)sgScaleTopTB.DecimalValue;
+			sgZedGraph.AxisChange();
+			if (sgShowLblCB.Checked) AddValueLabels(pane, line, pane.YAxis);
+			sgZedGraph.Invalidate();
+		}
+
+		private static List<Campus> GraphCampuses(bool wholeNetwork, Campus campus) {
+			return wholeNetwork ? new List<Campus>(CurrentUser.User.NetworkCampuses) : new List<Campus> { campus };
+		}
+
+		/// <summary>
+		/// One point per interval that has values: the most valid weekly values (or the targets)
+		/// of the campuses joined by the stat's aggregate type, at the interval's date, or with
+		/// an origin at the number of weeks since it.
+		/// </summary>
+		private static PointPairList StatPoints(NewStatDefinition stat, List<Campus> campuses, DateTime start, DateTime end,
+				Delphi.Models.Types.TypeTimePeriod interval, bool targets, DateTime origin) {
+			SortedDictionary<DateTime, decimal> sums = new SortedDictionary<DateTime, decimal>();
+			Dictionary<DateTime, int> counts = new Dictionary<DateTime, int>();
+			foreach (Campus c in campuses) {
+				DateTime first = c.GetWEDate(start), last = c.GetWEDate(end);
+				CollectionBase<NewStatHistory> campusTargets = targets ? stat.TargetsForCampus(c) : null;
+				foreach (Delphi.Models.Times.WEDate we in c.AllWeDates) {
+					DateTime week = we.WeekEndingDate;
+					if (week < first || week > last) continue;
+					NewStatHistory h = targets ? campusTargets.Find(t => t.DateApplies == week) : stat.GetMostValidHistoryForDate(c, week);
+					if (null == h) continue;
+					DateTime key = interval.PeriodOf(week);
+					decimal sum;
+					sums.TryGetValue(key, out sum);
+					sums[key] = sum + h.EnteredValue;
+					counts[key] = (counts.ContainsKey(key) ? counts[key] : 0) + 1;
+				}
+			}
+			PointPairList points = new PointPairList();
+			foreach (KeyValuePair<DateTime, decimal> pair in sums) {
+				decimal value = Delphi.Models.Types.TypeStatAggregate.Average.TypeID == stat.AggregateTypeID ? pair.Value / counts[pair.Key] : pair.Value;
+				double x = DateTime.MinValue == origin ? XDate.DateTimeToXLDate(pair.Key) : (pair.Key - origin).TotalDays / 7;
+				points.Add(x, (double)value);
+			}
+			return points;
+		}
+
+		/// <summary>
+		/// Writes each point's value above it, placed by the curve's own value axis.
+		/// </summary>
+		private static void AddValueLabels(GraphPane pane, CurveItem curve, Axis axis) {
+			for (int i = 0; i < curve.Points.Count; i++) {
+				PointPair p = curve.Points[i];
+				double fraction = (axis.Scale.Max - p.Y) / (axis.Scale.Max - axis.Scale.Min);
+				TextObj label = new TextObj(p.Y.ToString(), p.X, fraction, CoordType.XScaleYChartFraction, AlignH.Center, AlignV.Bottom);
+				label.FontSpec.Border.IsVisible = false;
+				label.FontSpec.Fill.IsVisible = false;
+				label.FontSpec.FontColor = curve.Color;
+				pane.GraphObjList.Add(label);
+			}
+		}
+
 		private void sgTargetCB_CheckedChanged(object sender, EventArgs e) {
 			GraphSingleGraph(sender, e);
 		}
@@ -698,6 +794,43 @@ namespace StatProgram {
 			mgStatCol.Add(sgh);
 
 			GraphMultiGraph(sender, e);
+		}
+
+		/// <summary>
+		/// Draws one line per overlay in its colour, for its dates and campus or network, on one
+		/// value scale or one each, on one date scale or each from its own start; then lists
+		/// the overlays in mgStatRpt.
+		/// </summary>
+		private void GraphMultiGraph(object sender, EventArgs e) {
+			GraphPane pane = mgZedGraph.GraphPane;
+			pane.CurveList.Clear();
+			pane.GraphObjList.Clear();
+			pane.YAxisList.Clear();
+			pane.AddYAxis("Value");
+			pane.Title.Text = "Overlay";
+			pane.XAxis.Type = mgSameDateScaleCB.Checked ? AxisType.Date : AxisType.Linear;
+			pane.XAxis.Title.Text = mgSameDateScaleCB.Checked ? "Week Ending" : "Weeks From Start";
+
+			foreach (StatGraphHolder holder in mgStatCol) {
+				PointPairList points = StatPoints(holder.StatDefinition, GraphCampuses(holder.AllNetwork, holder.Campus), holder.StartDate, holder.EndDate,
+					Delphi.Models.Types.TypeTimePeriod.Weekly, false, mgSameDateScaleCB.Checked ? DateTime.MinValue : holder.StartDate);
+				LineItem line = pane.AddCurve(holder.StatDefinition.StatName, points, holder.Color, SymbolType.Circle);
+				if (!mgSameAxisCB.Checked && pane.CurveList.Count > 1) {
+					line.YAxisIndex = pane.AddYAxis(holder.StatDefinition.StatName);
+				}
+				Axis axis = pane.YAxisList[line.YAxisIndex];
+				axis.Color = axis.Scale.FontSpec.FontColor = line.YAxisIndex > 0 ? holder.Color : Color.Black;
+				if (holder.CustomScaleBottomSet) axis.Scale.Min = (double)holder.CustomScaleBottom;
+				if (holder.CustomScaleTopSet) axis.Scale.Max = (double)holder.CustomScaleTop;
+			}
+			mgZedGraph.AxisChange();
+			if (mgShowLblCB.Checked) {
+				foreach (CurveItem curve in pane.CurveList) AddValueLabels(pane, curve, pane.YAxisList[curve.YAxisIndex]);
+			}
+			mgZedGraph.Invalidate();
+
+			mgStatRpt.DataSource = null;
+			mgStatRpt.DataSource = mgStatCol;
 		}
 
 		private void mgRemoveBtn_Click(object sender, EventArgs e){

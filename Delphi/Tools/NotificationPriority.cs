@@ -1,0 +1,3 @@
+namespace Delphi.Tools {
+    public enum NotificationPriority { Low, Normal, High, Critical }
+}
