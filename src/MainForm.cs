@@ -899,7 +899,7 @@ namespace StatProgram {
 			}
 
 			datGroupSaveDlg.FileName = "StatExport" + tempDate.ToShortDateString().Replace("/", string.Empty) + ".csv";
-			datGroupSaveDlg.InitialDirectory = Environment.SpecialFolder.Personal.ToString();
+			datGroupSaveDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			if (!DialogResult.Cancel.Equals(datGroupSaveDlg.ShowDialog())) {
 				System.IO.StreamWriter sw = new System.IO.StreamWriter(datGroupSaveDlg.OpenFile());
 				sw.Write(toWrite.ToString());

@@ -234,7 +234,12 @@ namespace StatProgram {
         private void StatGroupEntry_Load(object sender, EventArgs e) {
             this.ResetForm();
         }
+        // Mono raises SelectedIndexChanged when the DataSource is replaced, which would call
+        // ResetForm again from within itself.
+        private bool resetting = false;
         private void ResetForm() {
+            if (this.resetting) return;
+            this.resetting = true;
             // The "<new>" entry is inserted after sorting, so it always stays at index 0 whatever
             // the group names are.
             CollectionBase<StatGroup> collectionBase = CurrentUser.User.EditableStatGroups(CurrentUser.SelectedCampus).Sort("GroupName");
@@ -250,6 +255,7 @@ namespace StatProgram {
             this.groupNameDDL.DataSource = collectionBase;
             this.groupSelectedLB.Items.Clear();
             this.groupNameTB.Text = string.Empty;
+            this.resetting = false;
         }
         private void groupRemoveBtn_Click(object sender, EventArgs e) {
             // Selected items are copied before moving for the same reason as in Add. Items that go

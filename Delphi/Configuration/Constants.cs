@@ -6,14 +6,15 @@ using System.IO;
 namespace Delphi.Configuration {
     /// <summary>
     /// The program's settings: the defaults come from the program's App.config, a value set here
-    /// is kept for the user in a file that lasts to the next start.
+    /// is kept for the user, in a file of the running program's own, to the next start.
     /// </summary>
     public static class Constants {
         private static Dictionary<string, string> _userSettings;
 
         private static string SettingsPath {
             get {
-                return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ExpansionStats"), "settings.txt");
+                return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ExpansionStats"),
+                    (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(Constants).Assembly).GetName().Name + ".settings.txt");
             }
         }
 
