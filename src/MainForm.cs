@@ -458,9 +458,11 @@ namespace StatProgram {
 				for (int i = 1; i < points.Count; i++) {
 					bool down = stat.LevelStatCountsAsUp ? points[i].Y < points[i - 1].Y : points[i].Y <= points[i - 1].Y;
 					if (down) {
-						LineItem fall = pane.AddCurve(string.Empty, new double[] { points[i - 1].X, points[i].X },
+						// ZedGraph draws the first curves on top.
+						LineItem fall = new LineItem(string.Empty, new double[] { points[i - 1].X, points[i].X },
 							new double[] { points[i - 1].Y, points[i].Y }, Color.Red, SymbolType.None);
 						fall.Label.IsVisible = false;
+						pane.CurveList.Insert(0, fall);
 					}
 				}
 			}

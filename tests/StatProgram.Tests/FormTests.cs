@@ -287,7 +287,7 @@ namespace StatProgram.Tests
             });
         }
 
-        private static PointPairList Points(MainForm main, int curve)
+        private static PointPairList Points(MainForm main, string curve)
         {
             return (PointPairList)Control<ZedGraphControl>(main, "sgZedGraph").GraphPane.CurveList[curve].Points;
         }
@@ -303,28 +303,30 @@ namespace StatProgram.Tests
             Store.NewValue(sales, acme, Store.Week(3), 12, TypeStatStatus.Reported, Store.Week(3));
             Store.NewValue(sales, beta, Store.Week(2), 5, TypeStatStatus.Reported, Store.Week(2));
             Store.NewValue(sales, acme, Store.Week(2), 20, TypeStatStatus.Reported, Store.Week(2), true);
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+            int printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
             Ui.Run(() =>
             {
                 MainForm main = ShowMain();
                 Control<DateTimePicker>(main, "sgStartDP").Value = Store.Week(1).AddDays(-2);
                 Control<DateTimePicker>(main, "sgFinishDP").Value = Store.Week(3);
                 Ui.Click(main, "sgReGraphBtn_Click");
-                Assert.Equal(new[] { 10.0, 15, 12 }, Points(main, 0).ConvertAll(p => p.Y));
-                Assert.Equal(XDate.DateTimeToXLDate(Store.Week(1)), Points(main, 0)[0].X);
+                Assert.Equal(new[] { 10.0, 15, 12 }, Points(main, "Sales").ConvertAll(p => p.Y));
+                Assert.Equal(XDate.DateTimeToXLDate(Store.Week(1)), Points(main, "Sales")[0].X);
 
                 Control<CheckBox>(main, "sgDownRedCB").Checked = true;
                 GraphPane pane = Control<ZedGraphControl>(main, "sgZedGraph").GraphPane;
                 Assert.Equal(2, pane.CurveList.Count);
-                Assert.Equal(System.Drawing.Color.Red, pane.CurveList[1].Color);
-                Assert.Equal(new[] { 15.0, 12 }, Points(main, 1).ConvertAll(p => p.Y));
+                Assert.Equal(System.Drawing.Color.Red, pane.CurveList[0].Color);
+                Assert.Equal(new[] { 15.0, 12 }, ((PointPairList)pane.CurveList[0].Points).ConvertAll(p => p.Y));
 
                 Control<CheckBox>(main, "sgTargetCB").Checked = true;
-                Assert.Equal(20, Points(main, 2)[0].Y);
+                Assert.Equal(20, Points(main, "Target")[0].Y);
 
                 Control<CheckBox>(main, "sgNetworkCB").Checked = true;
                 Control<NumericTextBox>(main, "sgScaleTopTB").Text = "100";
                 Control<ComboBox>(main, "sgIntervalDDL").SelectedItem = TypeTimePeriod.Monthly;
-                Assert.Equal(new[] { 42.0 }, Points(main, 0).ConvertAll(p => p.Y));
+                Assert.Equal(new[] { 42.0 }, Points(main, "Sales").ConvertAll(p => p.Y));
                 Assert.Equal(100, pane.YAxis.Scale.Max);
 
                 Control<CheckBox>(main, "sgShowLblCB").Checked = true;
@@ -333,7 +335,13 @@ namespace StatProgram.Tests
                 string saved = Control<SaveFileDialog>(main, "sgSaveDialog").FileName;
                 Assert.True(new FileInfo(saved).Length > 0);
                 File.Delete(saved);
+
+                // The default printer (.ci/run's PDF printer) writes each printed page to ~/PDF.
+                Ui.Click(main, "sgPrintBtn_Click");
+                Ui.Click(main, "sgPrintAllBtn_Click");
             });
+            Ui.WaitFor(() => Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length >= printed + 2);
+            Assert.Equal(printed + 2, Directory.GetFiles(pdfs).Length);
         }
 
         [Fact]
