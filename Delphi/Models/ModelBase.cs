@@ -15,7 +15,7 @@ namespace Delphi.Models {
         internal abstract string TableName { get; }
         internal abstract string[] Columns { get; }
 
-        private PropertyInfo Property(string name) {
+        internal PropertyInfo Property(string name) {
             return GetType().GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
         }
 

@@ -75,7 +75,7 @@ namespace Delphi.Models.Collections {
             DataTable table = new DataTable(template.TableName);
             List<PropertyInfo> props = new List<PropertyInfo>();
             foreach (string column in template.Columns) {
-                PropertyInfo p = typeof(T).GetProperty(column, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+                PropertyInfo p = template.Property(column);
                 props.Add(p);
                 table.Columns.Add(column, p.PropertyType);
             }

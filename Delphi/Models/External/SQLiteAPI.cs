@@ -33,7 +33,7 @@ namespace Delphi.Models.External {
         /// <summary>
         /// The schema that serves both stat files and the company database.
         /// </summary>
-        public static string Schema {
+        private static string Schema {
             get {
                 using (StreamReader sr = new StreamReader(typeof(SQLiteAPI).Assembly.GetManifestResourceStream("Delphi.Schema.sql"))) {
                     return sr.ReadToEnd();
