@@ -396,6 +396,8 @@ namespace StatProgram
                         }
                     }
                 }
+
+                pf.Close();
             }
         }
 

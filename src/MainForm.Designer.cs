@@ -1245,7 +1245,7 @@ namespace StatProgram {
 			// 
 			// datGroupSaveDlg
 			// 
-			this.datGroupSaveDlg.CheckFileExists = true;
+			this.datGroupSaveDlg.CheckFileExists = false;
 			this.datGroupSaveDlg.DefaultExt = "csv";
 			// 
 			// sgZedGraph

@@ -59,13 +59,6 @@ namespace StatProgram {
                 Campus lastCampus = CurrentUser.SelectedCampus;
                 CollectionBase<Campus> campusList = CurrentUser.User.NetworkCampuses;
 
-                setCampusDDL.DataSource = campusList;
-                setCampusDDL.SelectedItem = lastCampus;
-                setCampusDDL.Visible = setCampusLbl.Visible = (setCampusDDL.Items.Count > 1);
-
-                mgCampusDDL.DataSource = campusList;
-                mgCampusDDL.SelectedItem = CurrentUser.SelectedCampus;
-
                 // Create the chart interval options
                 sgIntervalDDL.DataSource = Delphi.Models.Types.TypeTimePeriod.GetTypes();
                 sgIntervalDDL.SelectedItem = Delphi.Models.Types.TypeTimePeriod.Weekly;
@@ -73,6 +66,13 @@ namespace StatProgram {
                 DateTime now = CurrentUser.SelectedCampus.Today;
                 sgStartDP.Value = now.AddMonths(-2);
                 sgFinishDP.Value = now;
+
+                setCampusDDL.DataSource = campusList;
+                setCampusDDL.SelectedItem = lastCampus;
+                setCampusDDL.Visible = setCampusLbl.Visible = (setCampusDDL.Items.Count > 1);
+
+                mgCampusDDL.DataSource = new List<Campus>(campusList);
+                mgCampusDDL.SelectedItem = CurrentUser.SelectedCampus;
             } else {
                 openStatisticFileToolStripMenuItem_Click(sender, e);
             }
@@ -426,6 +426,7 @@ namespace StatProgram {
 				GraphSingleGraph(s);
 				sgZedGraph.PrintDocument.Print();
 			}
+			GraphSingleGraph(sender, e);
 		}
 
 		private void GraphSingleGraph(object sender, EventArgs e) {
@@ -519,7 +520,7 @@ namespace StatProgram {
 		}
 
 		/// <summary>
-		/// Writes each point's value above it, placed by the curve's own value axis.
+		/// Writes each point's value above it, placed by the curve's own value axis and clipped to the chart.
 		/// </summary>
 		private static void AddValueLabels(GraphPane pane, CurveItem curve, Axis axis) {
 			for (int i = 0; i < curve.Points.Count; i++) {
@@ -529,6 +530,7 @@ namespace StatProgram {
 				label.FontSpec.Border.IsVisible = false;
 				label.FontSpec.Fill.IsVisible = false;
 				label.FontSpec.FontColor = curve.Color;
+				label.IsClippedToChartRect = true;
 				pane.GraphObjList.Add(label);
 			}
 		}
@@ -620,6 +622,7 @@ namespace StatProgram {
 
 				pf.SetValue(100, "Completed");
 				pf.Close();
+				LoadStatLists(sender, e);
                 MessageBox.Show("Stat Definitions Imported.\nSuccess: " + success.ToString() + " Failed: " + failed.ToString(), "Import Completed", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -674,6 +677,7 @@ namespace StatProgram {
 
 				pf.SetValue(100, "Completed");
 				pf.Close();
+				LoadStatLists(sender, e);
             }
         }
 
@@ -822,6 +826,8 @@ namespace StatProgram {
 				}
 				Axis axis = pane.YAxisList[line.YAxisIndex];
 				axis.Color = axis.Scale.FontSpec.FontColor = line.YAxisIndex > 0 ? holder.Color : Color.Black;
+				// An overlay's own scale belongs to its own axis; the shared axis takes all lines.
+				if (mgSameAxisCB.Checked) continue;
 				if (holder.CustomScaleBottomSet) axis.Scale.Min = (double)holder.CustomScaleBottom;
 				if (holder.CustomScaleTopSet) axis.Scale.Max = (double)holder.CustomScaleTop;
 			}

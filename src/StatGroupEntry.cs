@@ -342,11 +342,14 @@ namespace StatProgram {
         }
         private void groupUpBtn_Click(object sender, EventArgs e) {
             System.Windows.Forms.ListBox.SelectedIndexCollection selectedIndices = this.groupSelectedLB.SelectedIndices;
-            // Moving items while iterating the live SelectedIndices works upward because indices
-            // are visited in ascending order, so a moved item never lands on an index still to be
-            // visited. Index 0 is skipped, so a selected top item stays put while the ones below
-            // it still move.
+            List<int> list = new List<int>();
             foreach (int current in selectedIndices) {
+                list.Add(current);
+            }
+            // Indices are copied first and walked in ascending order, so a moved item never lands
+            // on an index still to be handled. Index 0 is skipped, so a selected top item stays put
+            // while the ones below it still move.
+            foreach (int current in list) {
                 if (current > 0) {
                     NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[current];
                     this.groupSelectedLB.Items.Remove(item);

@@ -112,6 +112,8 @@ namespace StatProgram.Tests
                 ComboBox campuses = Control<ComboBox>(main, "setCampusDDL");
                 Assert.True(campuses.Visible);
                 Assert.Equal("Expansion Stats--Acme", main.Text);
+                Control<ComboBox>(main, "mgCampusDDL").SelectedItem = beta;
+                Assert.Equal("Expansion Stats--Acme", main.Text);
                 campuses.SelectedItem = beta;
                 Assert.Equal("Expansion Stats--Beta", main.Text);
                 Assert.Equal(beta, CurrentUser.SelectedCampus);
@@ -168,6 +170,9 @@ namespace StatProgram.Tests
                 Ui.Click(f, "groupAddBtn_Click");
                 selected.SetSelected(0, true);
                 Ui.Click(f, "groupDownBtn_Click");
+                // Visits, Calls: with both selected, Up keeps the top one and moves Calls above it.
+                selected.SetSelected(0, true);
+                Ui.Click(f, "groupUpBtn_Click");
                 Control<TextBox>(f, "groupNameTB").Text = "Weekly";
                 Control<RadioButton>(f, "groupShareRB").Checked = true;
                 Ui.Click(f, "groupSaveBtn_Click");
@@ -177,8 +182,8 @@ namespace StatProgram.Tests
             });
             StatGroup group = Assert.Single(CurrentUser.User.EditableStatGroups(campus));
             Assert.True(group.IsCompanyWide);
-            Assert.Equal(new[] { "Visits", "Calls" }, group.IncludedStats.ConvertAll(s => s.StatName));
-            Assert.Equal(new[] { "Visits", "Calls" }, reopened);
+            Assert.Equal(new[] { "Calls", "Visits" }, group.IncludedStats.ConvertAll(s => s.StatName));
+            Assert.Equal(new[] { "Calls", "Visits" }, reopened);
         }
 
         [Fact]
@@ -217,6 +222,8 @@ namespace StatProgram.Tests
                 Ui.Click(main, "importStatDefinitionsFromFileToolStripMenuItem_Click");
                 dialog.FileName = values;
                 Ui.Click(main, "importStatValuesFromFileToolStripMenuItem_Click");
+                Assert.Equal(3, Control<ComboBox>(main, "datStatDDL").Items.Count);
+                Assert.Equal(3, Control<ComboBox>(main, "sgStatDDL").Items.Count);
             });
             Assert.Equal(new[] { "Import Completed: Stat Definitions Imported.\nSuccess: 2 Failed: 0", "Import Completed: Stat Values Imported.\nSuccess: 3 Failed: 0" }, Ui.Messages);
             Assert.Equal(new[] { "Calls", "Sales", "Visits" }, campus.StatDefinitions.ConvertAll(s => s.StatName));
@@ -234,10 +241,9 @@ namespace StatProgram.Tests
             StatGroup group = new StatGroup { GroupName = "Main", CampusID = campus.CampusID, PersonID = CurrentUser.User.DelphiAssociateID };
             group.IncludedStats = new CollectionBase<NewStatDefinition> { visits, sales };
             group.Save(CurrentUser.User);
-            // The export dialog takes only a file that exists, and the export names it.
             string export = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                 "StatExport" + Store.Week(4).ToShortDateString().Replace("/", string.Empty) + ".csv");
-            File.WriteAllText(export, string.Empty);
+            File.Delete(export);
             Ui.Run(() =>
             {
                 MainForm main = ShowMain();
@@ -303,11 +309,14 @@ namespace StatProgram.Tests
             Store.NewValue(sales, acme, Store.Week(3), 12, TypeStatStatus.Reported, Store.Week(3));
             Store.NewValue(sales, beta, Store.Week(2), 5, TypeStatStatus.Reported, Store.Week(2));
             Store.NewValue(sales, acme, Store.Week(2), 20, TypeStatStatus.Reported, Store.Week(2), true);
+            Store.NewValue(sales, acme, acme.GetWEDate(DateTime.Today.AddDays(-10)), 8, TypeStatStatus.Reported, DateTime.Now);
+            Store.NewStat(acme, "Visits");
             string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
             int printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
             Ui.Run(() =>
             {
                 MainForm main = ShowMain();
+                Assert.Equal(new[] { 8.0 }, Points(main, "Sales").ConvertAll(p => p.Y));
                 Control<DateTimePicker>(main, "sgStartDP").Value = Store.Week(1).AddDays(-2);
                 Control<DateTimePicker>(main, "sgFinishDP").Value = Store.Week(3);
                 Ui.Click(main, "sgReGraphBtn_Click");
@@ -331,6 +340,7 @@ namespace StatProgram.Tests
 
                 Control<CheckBox>(main, "sgShowLblCB").Checked = true;
                 Assert.Equal("42", ((TextObj)pane.GraphObjList[0]).Text);
+                Assert.True(((TextObj)pane.GraphObjList[0]).IsClippedToChartRect);
                 Ui.Click(main, "sgSaveBtn_Click");
                 string saved = Control<SaveFileDialog>(main, "sgSaveDialog").FileName;
                 Assert.True(new FileInfo(saved).Length > 0);
@@ -339,9 +349,10 @@ namespace StatProgram.Tests
                 // The default printer (.ci/run's PDF printer) writes each printed page to ~/PDF.
                 Ui.Click(main, "sgPrintBtn_Click");
                 Ui.Click(main, "sgPrintAllBtn_Click");
+                Assert.Equal(new[] { 42.0 }, Points(main, "Sales").ConvertAll(p => p.Y));
             });
-            Ui.WaitFor(() => Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length >= printed + 2);
-            Assert.Equal(printed + 2, Directory.GetFiles(pdfs).Length);
+            Ui.WaitFor(() => Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length >= printed + 3);
+            Assert.Equal(printed + 3, Directory.GetFiles(pdfs).Length);
         }
 
         [Fact]
@@ -362,17 +373,18 @@ namespace StatProgram.Tests
                 Ui.Click(main, "mgAddBtn_Click");
                 Control<DateTimePicker>(main, "mgStartDP").Value = Store.Week(2);
                 Control<ComboBox>(main, "mgStatDDL").SelectedItem = visits;
-                Control<NumericTextBox>(main, "mgScaleTop").Text = "50";
+                Control<NumericTextBox>(main, "mgScaleTop").Text = "5";
                 Ui.Click(main, "mgAddBtn_Click");
 
                 Assert.Equal(System.Drawing.Color.Green, pane.CurveList[0].Color);
                 Assert.Equal(1, pane.CurveList[1].YAxisIndex);
-                Assert.Equal(50, pane.YAxisList[1].Scale.Max);
+                Assert.Equal(5, pane.YAxisList[1].Scale.Max);
                 Assert.Equal(0, pane.CurveList[1].Points[0].X);
 
                 Control<CheckBox>(main, "mgSameAxisCB").Checked = true;
                 Control<CheckBox>(main, "mgSameDateScaleCB").Checked = true;
                 Assert.Equal(0, pane.CurveList[1].YAxisIndex);
+                Assert.True(pane.YAxisList[0].Scale.Max >= 10);
                 Assert.Equal(XDate.DateTimeToXLDate(Store.Week(2)), pane.CurveList[1].Points[0].X);
 
                 Panel list = Control<Panel>(main, "mgStatRpt");

@@ -59,6 +59,7 @@ namespace StatProgram.Tests
                 Ui.Get<TextBox>(f, "nfUsernameTB").Text = "ann";
                 Ui.Get<TextBox>(f, "nfPasswordTB").Text = password;
                 Ui.Click(f, "nfCreateBtn_Click");
+                Assert.Null(Application.OpenForms["ProgressForm"]);
             });
             return created;
         }
