@@ -211,7 +211,7 @@ namespace StatProgram
             else if (File.Exists(this.nfLocationTB.Text))
             {
                 MessageBox.Show("File already exists. Please choose a different destination.", 
-                    "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
             else
             {
@@ -225,6 +225,7 @@ namespace StatProgram
                 string tmp = DownloadData("DownloadPerson");
 
                 // An empty string is the reply for no data or for any failed request.
+                bool created = false;
                 if (!string.IsNullOrEmpty(tmp))
                 {
                     // First load the associates
@@ -234,7 +235,9 @@ namespace StatProgram
                     // Verify that we have data
                     if (associates.Count > 0)
                     {
-                        // Create the database
+                        // Create the database, keeping the store and user it replaces
+                        string lastFile = Constants.GetSetting("SLDB"), lastMode = Constants.GetSetting("SL");
+                        DelphiAssociate lastUser = CurrentUser.User;
                         SQLiteAPI.CreateStatFile(this.nfPasswordTB.Text, this.nfLocationTB.Text);
 
                         // The first row from the person download becomes the signed-in user for
@@ -385,8 +388,9 @@ namespace StatProgram
                                 CurrentUser.SelectedCampus = CurrentUser.User.ViewingCampus;
                             }
 
-                            // The event is raised and the form closed whenever the person step
-                            // succeeded, even if the campus reply was empty.
+                            // The event is raised and the form closed whenever the campus reply
+                            // held data, even if it could not be read.
+                            created = true;
                             if (null != this.FileCreated)
                             {
                                 this.FileCreated.Invoke(this, new EventArgs());
@@ -394,10 +398,24 @@ namespace StatProgram
 
                             this.Close();
                         }
+                        else
+                        {
+                            // A file without its company is of no use: it goes, and the store and user
+                            // before it come back, so that the download can be tried again.
+                            File.Delete(this.nfLocationTB.Text);
+                            Constants.SetSetting("SLDB", lastFile);
+                            Constants.SetSetting("SL", lastMode);
+                            CurrentUser.User = lastUser;
+                        }
                     }
                 }
 
                 pf.Close();
+                if (!created)
+                {
+                    MessageBox.Show("The download failed. Please check the user name and password and that the server can be reached.",
+                        "Download Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 

@@ -227,6 +227,7 @@ namespace StatProgram
             newFileForm.FileCreated += new EventHandler(newFileForm_FileCreated);
             
             newFileForm.ShowDialog();
+            newFileForm.Dispose();
             this.Close();
         }
 

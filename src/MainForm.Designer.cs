@@ -1302,7 +1302,7 @@ namespace StatProgram {
 			this.appUpdater1.ChangeDetectionMode = Microsoft.Samples.AppUpdater.ChangeDetectionModes.ServerManifestCheck;
 			this.appUpdater1.Poller.DownloadOnDetection = false;
 			this.appUpdater1.Poller.PollInterval = 3600;
-			this.appUpdater1.UpdateUrl = "http://updates.example/updates.xml";
+			this.appUpdater1.UpdateUrl = "https://updates.example/updates.xml";
 			this.appUpdater1.OnUpdateComplete += new Microsoft.Samples.AppUpdater.AppUpdater.UpdateCompleteEventHandler(this.appUpdater1_OnUpdateComplete);
 			this.appUpdater1.OnUpdateDetected += new Microsoft.Samples.AppUpdater.AppUpdater.UpdateDetectedEventHandler(this.appUpdater1_OnUpdateDetected);
 			// 

@@ -619,6 +619,7 @@ namespace StatProgram {
                     }
                     theline = sr.ReadLine();
                 }
+                sr.Close();
 
 				pf.SetValue(100, "Completed");
 				pf.Close();
@@ -648,7 +649,7 @@ namespace StatProgram {
                 System.Data.DataTable dataTable = values.Tables.Add("TheData");
                 System.IO.StreamReader sr = new System.IO.StreamReader(selected);
 				theline = sr.ReadLine();
-				parsed = theline.Split(sep);
+				parsed = (theline ?? string.Empty).Split(sep);
 
 				for (int i = 0; i <= parsed.GetUpperBound(0); i++) {
                     string newColumn = parsed[i].Trim().Replace("  ", " ");
@@ -670,6 +671,7 @@ namespace StatProgram {
 
 					theline = sr.ReadLine();
 				}
+				sr.Close();
 
 				pf.SetValue(50, "Saving Values...\n(Depending on your computer, this may take a few minutes)");
 				ImportDataTable(dataTable);
@@ -709,8 +711,8 @@ namespace StatProgram {
                 }
             }
 
-            // Save any values
-            for (int i = 0; i < values.Rows.Count; i++) {
+            // Save any values; row 0 is the header line that names the stats
+            for (int i = 1; i < values.Rows.Count; i++) {
 				System.Data.DataRow currentRow = values.Rows[i];
 				// If we have a real date
 				if (!System.DBNull.Value.Equals(currentRow[0]) && !string.Empty.Equals(currentRow[0].ToString())) {

@@ -57,7 +57,9 @@ namespace StatProgram
         private void nfCreateBtn_Click(object sender, EventArgs e)
         {
             if (System.IO.File.Exists(nfLocationTB.Text))
-                MessageBox.Show("File already exists. Please choose a different destination.", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                MessageBox.Show("File already exists. Please choose a different destination.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else if (null == weDayDDL.SelectedItem)
+                MessageBox.Show("Please choose the day the week ends", "Validation", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             else
             {
                 // Both branches create the file at nfLocationTB.Text with nfPasswordTB.Text before

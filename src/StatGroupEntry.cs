@@ -334,6 +334,11 @@ namespace StatProgram {
                 foreach (NewStatDefinition current in statGroup.IncludedStats) {
                     this.groupSelectedLB.Items.Add(current);
                 }
+                // The group's stats leave the list on the left, so none can be added twice.
+                this.groupAllLB.Items.Clear();
+                foreach (NewStatDefinition current in CurrentUser.SelectedCampus.StatDefinitions) {
+                    if (!statGroup.IncludedStats.Contains(current)) this.groupAllLB.Items.Add(current);
+                }
                 return;
             }
             // Picking "<new>" (index 0) or clearing the selection rebuilds the whole form,
@@ -347,14 +352,17 @@ namespace StatProgram {
                 list.Add(current);
             }
             // Indices are copied first and walked in ascending order, so a moved item never lands
-            // on an index still to be handled. Index 0 is skipped, so a selected top item stays put
-            // while the ones below it still move.
+            // on an index still to be handled. Selected items that already stand together at the
+            // top stay put, in their order, while the ones below them still move.
+            int top = 0;
             foreach (int current in list) {
-                if (current > 0) {
+                if (current > top) {
                     NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[current];
                     this.groupSelectedLB.Items.Remove(item);
                     this.groupSelectedLB.Items.Insert(current - 1, item);
                     this.groupSelectedLB.SetSelected(current - 1, true);
+                } else {
+                    top++;
                 }
             }
         }
@@ -365,14 +373,18 @@ namespace StatProgram {
                 list.Add(current);
             }
             // Indices are copied first and walked from last to first, so moving an item down never
-            // shifts an index still to be handled. The last position is skipped.
+            // shifts an index still to be handled. Selected items that already stand together at
+            // the bottom stay put.
+            int bottom = this.groupSelectedLB.Items.Count - 1;
             for (int i = list.Count - 1; i >= 0; i--) {
                 int num = list[i];
-                if (num < this.groupSelectedLB.Items.Count - 1) {
+                if (num < bottom) {
                     NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[num];
                     this.groupSelectedLB.Items.Remove(item);
                     this.groupSelectedLB.Items.Insert(num + 1, item);
                     this.groupSelectedLB.SetSelected(num + 1, true);
+                } else {
+                    bottom--;
                 }
             }
         }

@@ -1,6 +1,7 @@
 namespace StatProgram
 {
     using System;
+    using System.Globalization;
     using System.IO;
     using System.Net;
     using System.Text;
@@ -55,18 +56,20 @@ namespace StatProgram
             // callers treat as no data.
             try
             {
-                WebResponse response = webReq.GetResponse();
+                // The response is closed when read, which frees its connection for the next request.
+                using (WebResponse response = webReq.GetResponse())
+                {
+                    StreamReader rdr = new StreamReader(response.GetResponseStream());
 
-                StreamReader rdr = new StreamReader(response.GetResponseStream());
+                    XmlDocument xDoc = new XmlDocument();
+                    // With no resolver, external DTDs and entities in the reply are never fetched.
+                    xDoc.XmlResolver = null;
 
-                XmlDocument xDoc = new XmlDocument();
-                // With no resolver, external DTDs and entities in the reply are never fetched.
-                xDoc.XmlResolver = null;
+                    xDoc.LoadXml(rdr.ReadToEnd().Trim());
 
-                xDoc.LoadXml(rdr.ReadToEnd().Trim());
-
-                // The payload is the text of the document's last top-level node.
-                answer = xDoc.LastChild.InnerText;
+                    // The payload is the text of the document's last top-level node.
+                    answer = xDoc.LastChild.InnerText;
+                }
             }
             catch
             {
@@ -114,9 +117,8 @@ namespace StatProgram
             sb.Append("u=" + HttpUtility.UrlEncode(userName));
             sb.Append("&p=" + HttpUtility.UrlEncode(password));
             sb.Append("&data=" + HttpUtility.UrlEncode(compressedData));
-            // DateTime.ToString uses the current culture, so the format of sdate follows the
-            // machine's settings.
-            sb.Append("&sdate=" + HttpUtility.UrlEncode(sinceDate.ToString()));
+            // sdate is written in the invariant culture, whatever the machine's regional settings.
+            sb.Append("&sdate=" + HttpUtility.UrlEncode(sinceDate.ToString(CultureInfo.InvariantCulture)));
             sb.Append("&campusid=" + HttpUtility.UrlEncode(campusID.ToString()));
             return SyncServerAPI.CommunicateWithWebService(compressedData, functionName, sb.ToString());
         }
@@ -145,7 +147,7 @@ namespace StatProgram
             // DateTime.MinValue stands for no since date. The sdate field is then left out.
             if (!DateTime.MinValue.Equals(sinceDate))
             {
-                sb.Append("&sdate=" + HttpUtility.UrlEncode(sinceDate.ToString()));
+                sb.Append("&sdate=" + HttpUtility.UrlEncode(sinceDate.ToString(CultureInfo.InvariantCulture)));
             }
 
             // Guid.Empty stands for no stat or no campus. The matching field is then left out.

@@ -14,7 +14,7 @@ namespace StatProgram.Controls
 
         public event TextChangingEventHandler TextChanging;
 
-        public bool IsEmpty
+        public virtual bool IsEmpty
         {
             get { return 0 == this.Text.Length; }
         }

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace StatProgram.Controls
 {
@@ -23,14 +25,24 @@ namespace StatProgram.Controls
                         break;
                     }
                 }
+                // The whole text must still read as a number, or as its start: a leading minus
+                // sign, then digits with at most one point.
+                if (!Regex.IsMatch(e.AfterText, @"^-?[0-9]*\.?[0-9]*$")) e.Cancel = true;
             }
             base.OnTextChanging(e);
+        }
+        /// <summary>
+        /// Blank, or only a sign or point: there is no value to read yet.
+        /// </summary>
+        public override bool IsEmpty
+        {
+            get { return !Regex.IsMatch(Text, "[0-9]"); }
         }
         public decimal DecimalValue
         {
             get
             {
-                if (!IsEmpty) return Convert.ToDecimal(Text);
+                if (!IsEmpty) return Convert.ToDecimal(Text, CultureInfo.InvariantCulture);
                 throw new System.NotSupportedException("Textbox is blank");
             }
         }

@@ -61,7 +61,7 @@ namespace SyncServer {
             if (null == home || !home.CheckPassword(user, (form["p"] ?? string.Empty).ToLower()) || user.RoleCount < 1) {
                 return string.Empty;
             }
-            DateTime since = string.IsNullOrEmpty(form["sdate"]) ? DateTime.MinValue : DateTime.Parse(form["sdate"], CultureInfo.CurrentCulture);
+            DateTime since = string.IsNullOrEmpty(form["sdate"]) ? DateTime.MinValue : DateTime.Parse(form["sdate"], CultureInfo.InvariantCulture);
             Campus campus = user.NetworkCampuses.Find(c => c.CampusID.ToString().Equals(form["campusid"], StringComparison.OrdinalIgnoreCase));
             switch (function) {
                 case "DownloadPerson":

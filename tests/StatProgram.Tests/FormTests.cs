@@ -39,6 +39,11 @@ namespace StatProgram.Tests
             string loginFile = null;
             Ui.Run(() =>
             {
+                NewFile noDay = new NewFile();
+                noDay.Show();
+                Control<TextBox>(noDay, "nfLocationTB").Text = path;
+                Ui.Click(noDay, "nfCreateBtn_Click");
+                noDay.Close();
                 Ui.OnDialog(f =>
                 {
                     Control<TextBox>(f, "nfLocationTB").Text = path;
@@ -57,6 +62,7 @@ namespace StatProgram.Tests
                 MainForm main = ShowMain();
                 Assert.Equal("Expansion Stats--Acme", main.Text);
             });
+            Assert.Equal(new[] { "Validation: Please choose the day the week ends" }, Ui.Messages);
             Assert.Equal(path, loginFile);
             Assert.Equal("Ann", CurrentUser.User.UserName);
             CollectionBase<Delphi.Models.Times.WEDate> weeks = CurrentUser.SelectedCampus.AllWeDates;
@@ -170,8 +176,7 @@ namespace StatProgram.Tests
                 Ui.Click(f, "groupAddBtn_Click");
                 selected.SetSelected(0, true);
                 Ui.Click(f, "groupDownBtn_Click");
-                // Visits, Calls: with both selected, Up keeps the top one and moves Calls above it.
-                selected.SetSelected(0, true);
+                // Visits, Calls: Up moves Calls, still selected, back above Visits.
                 Ui.Click(f, "groupUpBtn_Click");
                 Control<TextBox>(f, "groupNameTB").Text = "Weekly";
                 Control<RadioButton>(f, "groupShareRB").Checked = true;
@@ -213,7 +218,7 @@ namespace StatProgram.Tests
             Campus campus = Store.NewStatFile();
             string definitions = Store.NewPath("defs.txt"), values = Store.NewPath("values.txt");
             File.WriteAllText(definitions, "Calls\tCalls made\nVisits\tVisits made\nstatend\t\n");
-            File.WriteAllText(values, "\tCalls\tSales\n2026-01-09\t5\t1,200\n2026-01-16\t6\t\n");
+            File.WriteAllText(values, "Week\tCalls\tSales\n2026-01-09\t5\t1,200\n2026-01-16\t6\t\n");
             Ui.Run(() =>
             {
                 MainForm main = ShowMain();
@@ -282,6 +287,8 @@ namespace StatProgram.Tests
                 NumericTextBox box = new NumericTextBox();
                 box.Text = "12.5";
                 box.Text = "12a";
+                box.Text = "1.2.3";
+                box.Text = "1-2";
                 Assert.Equal("12.5", box.Text);
                 KeyPressEventArgs letter = new KeyPressEventArgs('x'), digit = new KeyPressEventArgs('7'), back = new KeyPressEventArgs('\b');
                 Ui.Call(box, "OnKeyPress", letter);
@@ -290,6 +297,8 @@ namespace StatProgram.Tests
                 Assert.True(letter.Handled);
                 Assert.False(digit.Handled || back.Handled);
                 Assert.Equal(12.5m, box.DecimalValue);
+                box.Text = "-";
+                Assert.True(box.IsEmpty);
             });
         }
 

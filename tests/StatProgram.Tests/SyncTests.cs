@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Delphi.Configuration;
 using Delphi.Models.Campuses;
@@ -61,6 +63,7 @@ namespace StatProgram.Tests
                 Ui.Click(f, "nfCreateBtn_Click");
                 Assert.Null(Application.OpenForms["ProgressForm"]);
             });
+            Assert.Equal(created ? new string[0] : new[] { "Download Failed: The download failed. Please check the user name and password and that the server can be reached." }, Ui.Messages);
             return created;
         }
 
@@ -82,16 +85,19 @@ namespace StatProgram.Tests
             Assert.Equal("Spring", Assert.Single(CurrentUser.User.AvailableStatViewingPeriods(campus)).PeriodName);
         }
 
-        private static int Sync(string password)
+        private static int Sync(string password, string culture = "")
         {
             int finished = 0;
             Ui.Run(() =>
             {
+                CultureInfo before = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
                 SyncForm f = new SyncForm();
                 f.SyncFinished += (s, e) => finished++;
                 f.Show();
                 Ui.Get<TextBox>(f, "sfPasswordTB").Text = password;
                 Ui.Click(f, "sfSyncBtn_Click");
+                Thread.CurrentThread.CurrentCulture = before;
             });
             return finished;
         }
@@ -112,7 +118,8 @@ namespace StatProgram.Tests
             Assert.Equal(new[] { "Sync Failed: The sync failed. Please check the user name and password and that the server can be reached." }, Ui.Messages);
             Assert.Null(sales.GetMostValidHistoryForDate(campus, Store.Week(3)));
 
-            Assert.Equal(1, Sync("secret"));
+            // A machine whose dates are written in another calendar still syncs since the last time.
+            Assert.Equal(1, Sync("secret", "th-TH"));
             Assert.Equal(30m, sales.GetMostValidHistoryForDate(campus, Store.Week(3)).EnteredValue);
             Assert.Equal(20.0, Convert.ToDouble(Store.Scalar(company, "SELECT EnteredValue FROM NewStatHistory WHERE DateApplies = @0", Store.Week(2))));
         }
