@@ -184,31 +184,31 @@ namespace StatProgram {
             this.groupDownBtn.Text = "Down";
             this.groupDownBtn.UseVisualStyleBackColor = true;
             this.groupDownBtn.Click += new EventHandler(this.groupDownBtn_Click);
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(562, 398);
-            base.Controls.Add(this.groupDownBtn);
-            base.Controls.Add(this.groupUpBtn);
-            base.Controls.Add(this.groupRemoveBtn);
-            base.Controls.Add(this.groupAddBtn);
-            base.Controls.Add(this.groupAllLB);
-            base.Controls.Add(this.groupCancelBtn);
-            base.Controls.Add(this.groupSaveDoneBtn);
-            base.Controls.Add(this.groupSaveBtn);
-            base.Controls.Add(this.groupNameTB);
-            base.Controls.Add(this.label2);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.groupNameDDL);
-            base.Controls.Add(this.groupSelectedLB);
-            base.Controls.Add(this.panel1);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(562, 398);
+            this.Controls.Add(this.groupDownBtn);
+            this.Controls.Add(this.groupUpBtn);
+            this.Controls.Add(this.groupRemoveBtn);
+            this.Controls.Add(this.groupAddBtn);
+            this.Controls.Add(this.groupAllLB);
+            this.Controls.Add(this.groupCancelBtn);
+            this.Controls.Add(this.groupSaveDoneBtn);
+            this.Controls.Add(this.groupSaveBtn);
+            this.Controls.Add(this.groupNameTB);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.groupNameDDL);
+            this.Controls.Add(this.groupSelectedLB);
+            this.Controls.Add(this.panel1);
             this.Name = "StatGroupEntry";
-            base.ShowInTaskbar = false;
+            this.ShowInTaskbar = false;
             this.Text = "StatGroupEntry";
-            base.Load += new EventHandler(this.StatGroupEntry_Load);
+            this.Load += new EventHandler(this.StatGroupEntry_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         private IContainer components = null;
         public StatGroupEntry() {
@@ -216,19 +216,19 @@ namespace StatProgram {
         }
         public event EventHandler GroupAdded;
         private void groupCancelBtn_Click(object sender, EventArgs e) {
-            base.Close();
+            this.Close();
         }
         private void groupAddBtn_Click(object sender, EventArgs e) {
             // The selection is copied into a separate list first, because removing items from
             // groupAllLB while enumerating its SelectedItems would change that collection
             // mid-loop.
-            CollectionBase<NewStatDefinition> collectionBase = new CollectionBase<NewStatDefinition>();
-            foreach (NewStatDefinition current in this.groupAllLB.SelectedItems) {
-                collectionBase.Add(current);
+            CollectionBase<NewStatDefinition> selected = new CollectionBase<NewStatDefinition>();
+            foreach (NewStatDefinition stat in this.groupAllLB.SelectedItems) {
+                selected.Add(stat);
             }
-            foreach (NewStatDefinition current2 in collectionBase) {
-                this.groupSelectedLB.Items.Add(current2);
-                this.groupAllLB.Items.Remove(current2);
+            foreach (NewStatDefinition stat in selected) {
+                this.groupSelectedLB.Items.Add(stat);
+                this.groupAllLB.Items.Remove(stat);
             }
         }
         private void StatGroupEntry_Load(object sender, EventArgs e) {
@@ -242,17 +242,17 @@ namespace StatProgram {
             this.resetting = true;
             // The "<new>" entry is inserted after sorting, so it always stays at index 0 whatever
             // the group names are.
-            CollectionBase<StatGroup> collectionBase = CurrentUser.User.EditableStatGroups(CurrentUser.SelectedCampus).Sort("GroupName");
-            StatGroup item = new StatGroup {
+            CollectionBase<StatGroup> groups = CurrentUser.User.EditableStatGroups(CurrentUser.SelectedCampus).Sort("GroupName");
+            StatGroup newGroup = new StatGroup {
                 GroupName = "<new>"
             };
-            collectionBase.Insert(0, item);
+            groups.Insert(0, newGroup);
             this.groupAllLB.Items.Clear();
             // Every campus stat is listed again, so after a reset no stat is hidden on the left.
-            foreach (NewStatDefinition current in CurrentUser.SelectedCampus.StatDefinitions) {
-                this.groupAllLB.Items.Add(current);
+            foreach (NewStatDefinition stat in CurrentUser.SelectedCampus.StatDefinitions) {
+                this.groupAllLB.Items.Add(stat);
             }
-            this.groupNameDDL.DataSource = collectionBase;
+            this.groupNameDDL.DataSource = groups;
             this.groupSelectedLB.Items.Clear();
             this.groupNameTB.Text = string.Empty;
             this.resetting = false;
@@ -260,18 +260,18 @@ namespace StatProgram {
         private void groupRemoveBtn_Click(object sender, EventArgs e) {
             // Selected items are copied before moving for the same reason as in Add. Items that go
             // back to groupAllLB take their sorted place, because that list is sorted.
-            CollectionBase<NewStatDefinition> collectionBase = new CollectionBase<NewStatDefinition>();
-            foreach (NewStatDefinition current in this.groupSelectedLB.SelectedItems) {
-                collectionBase.Add(current);
+            CollectionBase<NewStatDefinition> selected = new CollectionBase<NewStatDefinition>();
+            foreach (NewStatDefinition stat in this.groupSelectedLB.SelectedItems) {
+                selected.Add(stat);
             }
-            foreach (NewStatDefinition current2 in collectionBase) {
-                this.groupAllLB.Items.Add(current2);
-                this.groupSelectedLB.Items.Remove(current2);
+            foreach (NewStatDefinition stat in selected) {
+                this.groupAllLB.Items.Add(stat);
+                this.groupSelectedLB.Items.Remove(stat);
             }
         }
         private void groupSaveDoneBtn_Click(object sender, EventArgs e) {
             if (this.SaveGroup()) {
-                base.Close();
+                this.Close();
             }
         }
         private bool SaveGroup() {
@@ -297,11 +297,11 @@ namespace StatProgram {
             statGroup.AppliesToNetwork = this.groupShareAllRB.Checked;
             statGroup.CampusID = CurrentUser.SelectedCampus.CampusID;
             statGroup.PersonID = CurrentUser.User.DelphiAssociateID;
-            CollectionBase<NewStatDefinition> collectionBase = new CollectionBase<NewStatDefinition>();
-            foreach (NewStatDefinition current in this.groupSelectedLB.Items) {
-                collectionBase.Add(current);
+            CollectionBase<NewStatDefinition> includedStats = new CollectionBase<NewStatDefinition>();
+            foreach (NewStatDefinition stat in this.groupSelectedLB.Items) {
+                includedStats.Add(stat);
             }
-            statGroup.IncludedStats = collectionBase;
+            statGroup.IncludedStats = includedStats;
             if (!statGroup.Save(CurrentUser.User)) {
                 MessageBox.Show("There was a problem saving statistic group.\nPlease try again.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -331,13 +331,13 @@ namespace StatProgram {
                 this.groupShareRB.Checked = statGroup.IsCompanyWide;
                 this.groupShareAllRB.Checked = statGroup.AppliesToNetwork;
                 this.groupSelectedLB.Items.Clear();
-                foreach (NewStatDefinition current in statGroup.IncludedStats) {
-                    this.groupSelectedLB.Items.Add(current);
+                foreach (NewStatDefinition stat in statGroup.IncludedStats) {
+                    this.groupSelectedLB.Items.Add(stat);
                 }
                 // The group's stats leave the list on the left, so none can be added twice.
                 this.groupAllLB.Items.Clear();
-                foreach (NewStatDefinition current in CurrentUser.SelectedCampus.StatDefinitions) {
-                    if (!statGroup.IncludedStats.Contains(current)) this.groupAllLB.Items.Add(current);
+                foreach (NewStatDefinition stat in CurrentUser.SelectedCampus.StatDefinitions) {
+                    if (!statGroup.IncludedStats.Contains(stat)) this.groupAllLB.Items.Add(stat);
                 }
                 return;
             }
@@ -346,43 +346,41 @@ namespace StatProgram {
             this.ResetForm();
         }
         private void groupUpBtn_Click(object sender, EventArgs e) {
-            System.Windows.Forms.ListBox.SelectedIndexCollection selectedIndices = this.groupSelectedLB.SelectedIndices;
-            List<int> list = new List<int>();
-            foreach (int current in selectedIndices) {
-                list.Add(current);
+            List<int> indices = new List<int>();
+            foreach (int index in this.groupSelectedLB.SelectedIndices) {
+                indices.Add(index);
             }
             // Indices are copied first and walked in ascending order, so a moved item never lands
             // on an index still to be handled. Selected items that already stand together at the
             // top stay put, in their order, while the ones below them still move.
             int top = 0;
-            foreach (int current in list) {
-                if (current > top) {
-                    NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[current];
+            foreach (int index in indices) {
+                if (index > top) {
+                    NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[index];
                     this.groupSelectedLB.Items.Remove(item);
-                    this.groupSelectedLB.Items.Insert(current - 1, item);
-                    this.groupSelectedLB.SetSelected(current - 1, true);
+                    this.groupSelectedLB.Items.Insert(index - 1, item);
+                    this.groupSelectedLB.SetSelected(index - 1, true);
                 } else {
                     top++;
                 }
             }
         }
         private void groupDownBtn_Click(object sender, EventArgs e) {
-            System.Windows.Forms.ListBox.SelectedIndexCollection selectedIndices = this.groupSelectedLB.SelectedIndices;
-            List<int> list = new List<int>();
-            foreach (int current in selectedIndices) {
-                list.Add(current);
+            List<int> indices = new List<int>();
+            foreach (int index in this.groupSelectedLB.SelectedIndices) {
+                indices.Add(index);
             }
             // Indices are copied first and walked from last to first, so moving an item down never
             // shifts an index still to be handled. Selected items that already stand together at
             // the bottom stay put.
             int bottom = this.groupSelectedLB.Items.Count - 1;
-            for (int i = list.Count - 1; i >= 0; i--) {
-                int num = list[i];
-                if (num < bottom) {
-                    NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[num];
+            for (int i = indices.Count - 1; i >= 0; i--) {
+                int index = indices[i];
+                if (index < bottom) {
+                    NewStatDefinition item = (NewStatDefinition)this.groupSelectedLB.Items[index];
                     this.groupSelectedLB.Items.Remove(item);
-                    this.groupSelectedLB.Items.Insert(num + 1, item);
-                    this.groupSelectedLB.SetSelected(num + 1, true);
+                    this.groupSelectedLB.Items.Insert(index + 1, item);
+                    this.groupSelectedLB.SetSelected(index + 1, true);
                 } else {
                     bottom--;
                 }
