@@ -138,19 +138,19 @@ namespace StatProgram {
             this.sdCancelBtn.TabIndex = 11;
             this.sdCancelBtn.Text = "Cancel";
             this.sdCancelBtn.Click += new EventHandler(this.sdCancelBtn_Click);
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(420, 250);
-            base.Controls.AddRange(new Control[] { this.sdStatDDL, this.label1, this.label2, this.sdNameTB, this.label3, this.sdDefinitionTB,
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(420, 250);
+            this.Controls.AddRange(new Control[] { this.sdStatDDL, this.label1, this.label2, this.sdNameTB, this.label3, this.sdDefinitionTB,
                 this.label4, this.sdAggregateDDL, this.label5, this.sdIntervalDDL, this.sdLevelUpCB, this.label6, this.sdViewingPeriodNUD,
                 this.sdSubCompaniesCB, this.sdSaveBtn, this.sdSaveDoneBtn, this.sdCancelBtn });
             this.Name = "StatDefEntry";
-            base.ShowInTaskbar = false;
+            this.ShowInTaskbar = false;
             this.Text = "Statistic Definitions";
-            base.Load += new EventHandler(this.StatDefEntry_Load);
+            this.Load += new EventHandler(this.StatDefEntry_Load);
             ((System.ComponentModel.ISupportInitialize)(this.sdViewingPeriodNUD)).EndInit();
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         private IContainer components = null;
         public StatDefEntry() {
@@ -159,7 +159,7 @@ namespace StatProgram {
         }
         public event EventHandler StatAdded;
         private void sdCancelBtn_Click(object sender, EventArgs e) {
-            base.Close();
+            this.Close();
         }
         private void StatDefEntry_Load(object sender, EventArgs e) {
             this.ResetForm();
@@ -216,7 +216,7 @@ namespace StatProgram {
         }
         private void sdSaveDoneBtn_Click(object sender, EventArgs e) {
             if (this.SaveStat()) {
-                base.Close();
+                this.Close();
             }
         }
     }

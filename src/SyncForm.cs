@@ -77,18 +77,18 @@ namespace StatProgram {
             this.sfCancelBtn.TabIndex = 5;
             this.sfCancelBtn.Text = "Cancel";
             this.sfCancelBtn.Click += new EventHandler(this.sfCancelBtn_Click);
-            base.AcceptButton = this.sfSyncBtn;
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(362, 120);
-            base.Controls.AddRange(new Control[] { this.label1, this.sfServerTB, this.label2, this.sfUsernameTB, this.label3, this.sfPasswordTB,
+            this.AcceptButton = this.sfSyncBtn;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(362, 120);
+            this.Controls.AddRange(new Control[] { this.label1, this.sfServerTB, this.label2, this.sfUsernameTB, this.label3, this.sfPasswordTB,
                 this.sfSyncBtn, this.sfCancelBtn });
             this.Name = "SyncForm";
-            base.ShowInTaskbar = false;
+            this.ShowInTaskbar = false;
             this.Text = "Sync Stat Values";
-            base.Load += new EventHandler(this.SyncForm_Load);
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.Load += new EventHandler(this.SyncForm_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         private IContainer components = null;
         public SyncForm() {
@@ -107,7 +107,7 @@ namespace StatProgram {
             this.sfUsernameTB.Text = CurrentUser.User.UserName;
         }
         private void sfCancelBtn_Click(object sender, EventArgs e) {
-            base.Close();
+            this.Close();
         }
         private void sfSyncBtn_Click(object sender, EventArgs e) {
             if (string.IsNullOrEmpty(this.sfUsernameTB.Text.Trim()) || string.IsNullOrEmpty(this.sfPasswordTB.Text.Trim())) {
@@ -135,7 +135,7 @@ namespace StatProgram {
             if (null != this.SyncFinished) {
                 this.SyncFinished(this, new EventArgs());
             }
-            base.Close();
+            this.Close();
         }
         /// <summary>
         /// Uploads and downloads the values of each of the user's campuses; false when the

@@ -85,17 +85,17 @@ namespace StatProgram {
             this.vpCloseBtn.TabIndex = 6;
             this.vpCloseBtn.Text = "Close";
             this.vpCloseBtn.Click += new EventHandler(this.vpCloseBtn_Click);
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(340, 128);
-            base.Controls.AddRange(new Control[] { this.vpPeriodDDL, this.label1, this.label2, this.vpNameTB, this.label3, this.vpStartDP,
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(340, 128);
+            this.Controls.AddRange(new Control[] { this.vpPeriodDDL, this.label1, this.label2, this.vpNameTB, this.label3, this.vpStartDP,
                 this.label4, this.vpEndDP, this.vpSaveBtn, this.vpCloseBtn });
             this.Name = "ViewPeriodEntry";
-            base.ShowInTaskbar = false;
+            this.ShowInTaskbar = false;
             this.Text = "Custom Date Ranges";
-            base.Load += new EventHandler(this.ViewPeriodEntry_Load);
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.Load += new EventHandler(this.ViewPeriodEntry_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
         private IContainer components = null;
         public ViewPeriodEntry() {
@@ -103,7 +103,7 @@ namespace StatProgram {
         }
         public event EventHandler PeriodAdded;
         private void vpCloseBtn_Click(object sender, EventArgs e) {
-            base.Close();
+            this.Close();
         }
         private void ViewPeriodEntry_Load(object sender, EventArgs e) {
             this.ResetForm();
