@@ -247,7 +247,7 @@ namespace StatProgram
                         // First save the current user
                         CurrentUser.User.DefiniteAddWithoutRoles(CurrentUser.User);
 
-                        pf.AddValue(new decimal(10), "Downloading Company Information...");
+                        pf.AddValue(10, "Downloading Company Information...");
                         // Guid.Empty leaves out the campusid field, so the server gets only the
                         // user name and password for this call.
                         tmp = SyncServerAPI.GetDataFromWebService(this.nfUsernameTB.Text, this.nfPasswordTB.Text, Guid.Empty, "DownloadCampuses");
@@ -268,10 +268,9 @@ namespace StatProgram
                                     // Each campus advances the bar by five steps: week endings,
                                     // viewing periods, stat definitions, entered values and
                                     // groups. Together they share the 90 points left after the
-                                    // first 10. The division is on integers before the cast, so 3
-                                    // campuses give 90 / 15 = 6 per step, and 7 campuses give 90 /
-                                    // 35 = 2.
-                                    decimal inc = (decimal)(90 / (5 * campuses.Count));
+                                    // first 10. The division is on integers, so 3 campuses give
+                                    // 90 / 15 = 6 per step, and 7 campuses give 90 / 35 = 2.
+                                    decimal inc = 90 / (5 * campuses.Count);
 
                                     // Next get the dates
                                     foreach (Campus tempCampus in campuses)

@@ -271,7 +271,6 @@ namespace StatProgram {
 
 		private void datSingleDP_ValueChanged(object sender, EventArgs e) {
 			if (null != datStatDDL.SelectedItem) {
-				NewStatDefinition tempStat = (NewStatDefinition)datStatDDL.SelectedItem;
 				dpResetToRange(datSingleDP);
 			}
 		}
@@ -315,7 +314,6 @@ namespace StatProgram {
 
 		private void datTargetDP_ValueChanged(object sender, EventArgs e) {
 			if (null != datStatDDL.SelectedItem) {
-				NewStatDefinition tempStat = (NewStatDefinition)datStatDDL.SelectedItem;
 				dpResetToRange(datTargetDP);
 			}
 		}

@@ -84,7 +84,7 @@ namespace StatProgram
                     // Steps back one day at a time until the day matches the chosen one, today
                     // included. Example: Now is a Wednesday and Friday is chosen, so it goes back
                     // 5 days to the previous Friday.
-                    while (!((object)wetime.DayOfWeek).Equals(weDayDDL.SelectedItem))
+                    while (!wetime.DayOfWeek.Equals(weDayDDL.SelectedItem))
                         wetime = wetime.AddDays(-1);
 
                     // The campus is saved before its week-ending dates are added after the
