@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using Delphi.Models.People;
 using Delphi.Configuration;
-using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
 
 namespace StatProgram
@@ -23,7 +22,6 @@ namespace StatProgram
 
 
         #region Events
-        [method: MethodImpl(MethodImplOptions.Synchronized)]
         public event EventHandler UserLoggedIn;
         #endregion
 

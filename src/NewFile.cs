@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace StatProgram
@@ -395,15 +394,7 @@ namespace StatProgram
 
         }
 
-        private EventHandler fileCreatedHandler;
-
-        public event EventHandler FileCreated
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add { this.fileCreatedHandler += value; }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { this.fileCreatedHandler -= value; }
-        }
+        public event EventHandler FileCreated;
 
         /// <summary>
         /// Always reports this form as the sender with fresh EventArgs, so it can also serve as a
@@ -412,8 +403,8 @@ namespace StatProgram
         private void FireFileCreatedEvent(object sender, EventArgs e)
         {
             // No-op when nothing is subscribed.
-            if (null != this.fileCreatedHandler)
-                this.fileCreatedHandler(this, new EventArgs());
+            if (null != this.FileCreated)
+                this.FileCreated(this, new EventArgs());
         }
 
         private IContainer components = null;
