@@ -28,7 +28,7 @@ namespace StatProgram
         public static void SubMain()
         {
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
-            Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnGuiUnhandedException);
+            Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnGuiUnhandledException);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
@@ -39,7 +39,7 @@ namespace StatProgram
             HandleUnhandledException(e.ExceptionObject);
         }
 
-        static void OnGuiUnhandedException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        static void OnGuiUnhandledException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             HandleUnhandledException(e.Exception);
         }
