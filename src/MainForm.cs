@@ -224,7 +224,7 @@ namespace StatProgram {
 			newHistory.EnteredValue = datSingleValTB.DecimalValue;
 			newHistory.StatID = ((NewStatDefinition)datStatDDL.SelectedItem).StatDefinitionID;
 			newHistory.WhoEnteredID = CurrentUser.User.DelphiAssociateID;
-			newHistory.StatStatus = (int)Delphi.Models.Types.TypeStatStatus.Reported.ID;
+			newHistory.StatStatus = Delphi.Models.Types.TypeStatStatus.Reported.ID;
 			newHistory.IsTarget = false;
 			if (newHistory.Save(CurrentUser.User)) {
 				// Reset historical page
@@ -303,7 +303,7 @@ namespace StatProgram {
 			newHistory.EnteredValue = datTargetTB.DecimalValue;
 			newHistory.StatID = ((NewStatDefinition)datStatDDL.SelectedItem).StatDefinitionID;
 			newHistory.WhoEnteredID = CurrentUser.User.DelphiAssociateID;
-			newHistory.StatStatus = (int)Delphi.Models.Types.TypeStatStatus.Reported.ID;
+			newHistory.StatStatus = Delphi.Models.Types.TypeStatStatus.Reported.ID;
 			newHistory.IsTarget = true;
 			if (newHistory.Save(CurrentUser.User)) {
 				// Reset historical page
@@ -370,7 +370,7 @@ namespace StatProgram {
 					tempHistory.EnteredValue = Convert.ToDecimal(row.Cells[1].Value.ToString());
 					tempHistory.StatID = tempStat.StatDefinitionID;
 					tempHistory.WhoEnteredID = CurrentUser.User.DelphiAssociateID;
-					tempHistory.StatStatus = (int)Delphi.Models.Types.TypeStatStatus.Reported.ID;
+					tempHistory.StatStatus = Delphi.Models.Types.TypeStatStatus.Reported.ID;
 					tempHistory.IsTarget = false;
 					valueSet.AddRegardlessOfDupe(tempHistory);
 				}
@@ -733,7 +733,7 @@ namespace StatProgram {
                                     save.EnteredValue = Convert.ToDecimal(currentRow[j].ToString().Replace(",", string.Empty).Replace("\"", string.Empty).Replace("%", string.Empty));
                                     save.StatID = listOfStats[j - 1].StatDefinitionID;
                                     save.WhoEnteredID = CurrentUser.User.DelphiAssociateID;
-                                    save.StatStatus = (int)Delphi.Models.Types.TypeStatStatus.Verified.ID;
+                                    save.StatStatus = Delphi.Models.Types.TypeStatStatus.Verified.ID;
                                     if (save.Save(CurrentUser.User)) {
                                         success++;
 										// Update display
